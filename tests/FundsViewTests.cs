@@ -45,8 +45,16 @@ public class FundsViewTests
     /// </summary>
     private static string Text(string strPage, string strId)
     {
-        Match objMatch = Regex.Match(strPage, "id=\"" + strId + "\"[^>]*>([^<]*)<");
+        Match objMatch = FindText(strPage, strId, 0);
         return objMatch.Success ? objMatch.Groups[1].Value : null;
+    }
+
+    /// <summary>
+    /// The element with this id from nAt on, its text in group 1.
+    /// </summary>
+    private static Match FindText(string strPage, string strId, int nAt)
+    {
+        return new Regex("id=\"" + strId + "\"[^>]*>([^<]*)<").Match(strPage, nAt);
     }
 
     /// <summary>
@@ -57,7 +65,7 @@ public class FundsViewTests
         int nAt = 0;
         for (int i = 0; i < arrIdText.Length; i += 2)
         {
-            Match objMatch = new Regex("id=\"" + arrIdText[i] + "\"[^>]*>([^<]*)<").Match(strPage, nAt);
+            Match objMatch = FindText(strPage, arrIdText[i], nAt);
             Assert.True(objMatch.Success, arrIdText[i] + " is missing or out of order");
             Assert.Equal(arrIdText[i + 1], objMatch.Groups[1].Value);
             nAt = objMatch.Index;
