@@ -224,6 +224,7 @@ public partial class Reports_FundsViewAdv : FT.BasePage, System.Web.SessionState
         }
         catch (Exception ex)
         {
+            dtFundsView = null;
             ErrorLog.WriteLog("FundsViewAdv.aspx", "BindFundsView", GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
         }
         if (dtFundsView == null)
@@ -634,6 +635,7 @@ public partial class Reports_FundsViewAdv : FT.BasePage, System.Web.SessionState
         catch (Exception ex)
         {
             ErrorLog.WriteLog("FundsViewAdv.aspx", "FormatFundsViewTable", GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
+            throw;
         }
     }
     /// <summary>
