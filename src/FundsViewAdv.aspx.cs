@@ -191,9 +191,6 @@ public partial class Reports_FundsViewAdv : FT.BasePage, System.Web.SessionState
                 objUser = SessionManager.GetLoggedinUser;
             }
             strODINConn = objUser.UserInfo.OMConString;
-            strRMSQSPath = objUser.UserInfo.RMSMsmqpath;
-
-            strODINConn = objUser.UserInfo.OMConString;
             strUserId = objUser.UserId;
             strGroupId = objUser.GroupId;
             strDealerCode = objUser.UserCode;
