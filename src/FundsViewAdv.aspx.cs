@@ -642,11 +642,11 @@ public partial class Reports_FundsViewAdv : FT.BasePage, System.Web.SessionState
     /// <returns></returns>
     private double GetTradingReserveBalaceAmount(double dblTradingBalanceAmt)
     {
-        string reservePercentage = ConfigManager.RESERVE_BLOCK_FROM_ALLOCATION_FUND_SETTINGS_PERCENTAGE.ToString().Trim();
-        string reserveAbsolute = ConfigManager.RESERVE_BLOCK_FROM_ALLOCATION_FUND_SETTINGS_ABSOLUTE.ToString().Trim();
+        string reservePercentage = ConfigManager.RESERVE_BLOCK_FROM_ALLOCATION_FUND_SETTINGS_PERCENTAGE.Trim();
+        string reserveAbsolute = ConfigManager.RESERVE_BLOCK_FROM_ALLOCATION_FUND_SETTINGS_ABSOLUTE.Trim();
         double dblReservePer = 0, dblReservePerTemp = 0;
         int nAbsolutePer = 0;
-        double tradingBalanceAmt = Convert.ToDouble(dblTradingBalanceAmt.ToString().Trim());
+        double tradingBalanceAmt = dblTradingBalanceAmt;
         if (reservePercentage.Length > 0)
         {
             dblReservePer = Convert.ToDouble(reservePercentage);
