@@ -557,7 +557,7 @@ public partial class Reports_FundsViewAdv : FT.BasePage, System.Web.SessionState
             nRowNum = nRowNum + 1;
             tdForAllocWdrw.InnerText = Convert.ToString(dtFundsView.Rows[nRowNum][nDbTableColumn]);
             double nFundTradingBalAmt = Convert.ToDouble(dtFundsView.Rows[nRowNum][2].ToString().Trim());
-            nFundTradingBalAmt = GetTradingReserveBalaceAmount(nFundTradingBalAmt);
+            nFundTradingBalAmt = GetTradingReserveBalanceAmount(nFundTradingBalAmt);
             tdForAllocWdrwTrading.InnerText = FT.TradingBL.CommonMethods.FormatNumber(nFundTradingBalAmt, 2);
             tdForAllocWdrwIPO.InnerText = "NA";
             tdForAllocWdrwMF.InnerText = "NA";
@@ -640,12 +640,12 @@ public partial class Reports_FundsViewAdv : FT.BasePage, System.Web.SessionState
     /// </summary>
     /// <param name="dblTradingBalanceAmt"></param>
     /// <returns></returns>
-    private double GetTradingReserveBalaceAmount(double dblTradingBalanceAmt)
+    private double GetTradingReserveBalanceAmount(double dblTradingBalanceAmt)
     {
         string reservePercentage = ConfigManager.RESERVE_BLOCK_FROM_ALLOCATION_FUND_SETTINGS_PERCENTAGE.Trim();
         string reserveAbsolute = ConfigManager.RESERVE_BLOCK_FROM_ALLOCATION_FUND_SETTINGS_ABSOLUTE.Trim();
         double dblReservePer = 0, dblReservePerTemp = 0;
-        int nAbsolutePer = 0;
+        int nReserveAbsolute = 0;
         double tradingBalanceAmt = dblTradingBalanceAmt;
         if (reservePercentage.Length > 0)
         {
@@ -654,12 +654,12 @@ public partial class Reports_FundsViewAdv : FT.BasePage, System.Web.SessionState
         }
         if (reserveAbsolute.Length > 0)
         {
-            nAbsolutePer = Convert.ToInt32(reserveAbsolute);
+            nReserveAbsolute = Convert.ToInt32(reserveAbsolute);
         }
-        if (dblReservePerTemp > nAbsolutePer)
+        if (dblReservePerTemp > nReserveAbsolute)
             tradingBalanceAmt = tradingBalanceAmt - dblReservePerTemp;
         else
-            tradingBalanceAmt = tradingBalanceAmt - nAbsolutePer;
+            tradingBalanceAmt = tradingBalanceAmt - nReserveAbsolute;
 
         if (tradingBalanceAmt < 0)
             tradingBalanceAmt = 0;
@@ -672,11 +672,11 @@ public partial class Reports_FundsViewAdv : FT.BasePage, System.Web.SessionState
     {
         if (strValue != "")
         {
-            double strConvValue = Convert.ToDouble(strValue);
-            if (strConvValue < 0)
+            double dblConvValue = Convert.ToDouble(strValue);
+            if (dblConvValue < 0)
             {
-                strConvValue = strConvValue * -1;
-                strValue = "(" + strConvValue.ToString("0.00") + ")";
+                dblConvValue = dblConvValue * -1;
+                strValue = "(" + dblConvValue.ToString("0.00") + ")";
             }
         }
         return strValue;
